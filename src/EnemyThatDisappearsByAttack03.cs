@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class EnemyThatDisappearsByAttack03 : MonoBehaviour
+{
+    public int HP = 10;
+
+    void OnTriggerEnter2D(Collider2D collision)
+    {
+        if (gameObject.CompareTag("ABC"))
+        {
+            HP--;
+            if (HP == 0)
+            {
+                // Destroys the topmost parent, taking the whole hierarchy with it.
+                Destroy(transform.root.gameObject);
+            }
+        }
+    }
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}

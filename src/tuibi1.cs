@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class tuibi1 : MonoBehaviour
+{
+    private GameObject targetObject;
+    public float rotateSpeed;
+    // Update is called once per frame
+    void Update()
+    {
+        Transform myTransform = this.transform;
+
+        // Subtracting 90° makes the heading local down: at z = 0 it is (0, -1).
+        float myAngle = (myTransform.localEulerAngles.z - 90.0f) * Mathf.Deg2Rad;
+        Vector2 myDirection = new Vector2(Mathf.Cos(myAngle), Mathf.Sin(myAngle));
+        Vector3 relative = targetObject.transform.position - myTransform.position;
+        float angle = Vector2.SignedAngle(myDirection, relative.normalized);
+
+        // Clamping to ±1 caps turning at rotateSpeed degrees per second.
+        myTransform.Rotate(0.0f, 0.0f, Mathf.Clamp(angle, -1, 1) * rotateSpeed * Time.deltaTime);
+    }
+
+    void Start()
+    {
+        targetObject = GameObject.Find("Alice2");
+    }
+}

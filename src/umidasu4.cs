@@ -1,0 +1,34 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class umidasu4 : MonoBehaviour
+{
+    public GameObject bulletPrefab; 
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        // Destruction at 5 s also ends the Generate coroutine.
+        Destroy(gameObject, 5.0f);
+        StartCoroutine("Generate");
+    }
+
+    IEnumerator Generate()
+    {
+        // Two pairs 0.25 s apart, one bullet with +45 and one with -45 added to z.
+        for (int i = 0; i < 2; i++)
+        {
+            Instantiate(bulletPrefab, transform.position,
+            Quaternion.Euler(transform.rotation.x, transform.rotation.y,
+            transform.rotation.z + 45.0f));
+
+            Instantiate(bulletPrefab, transform.position,
+            Quaternion.Euler(transform.rotation.x, transform.rotation.y,
+            transform.rotation.z - 45.0f));
+
+            yield return new WaitForSeconds(0.25f);
+        }
+        yield return new WaitForSeconds(2.0f);
+    }
+}
