@@ -6,7 +6,7 @@ public class EnemyThatDisappearsByAttack03 : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D collision)
     {
-        if (gameObject.CompareTag("ABC"))
+        if (collision.gameObject.CompareTag("ABC"))
         {
             HP--;
             if (HP == 0)

@@ -143,11 +143,22 @@ public class Jobs
         Assert.Null(GameObject.Find(name));
     }
 
+    // A part with T under a parent of that name.
+    static GameObject Part<T>(string parent, float x) where T : Component, new()
+    {
+        var part = Live<T>("Part", "Enemy", x);
+        part.transform.parent = Body(parent, "Enemy", x).transform;
+        return part.gameObject;
+    }
+
     [Fact]
     public void Enemies_fall_to_their_last_abc_hit()
     {
         Falls(Live<EnemyThatDisappearsByAttack01>("Zako01", "Enemy").gameObject, "Zako01", 10);
         Falls(Live<BossThatDisappearsByAttack>("Boss", "Enemy", 3).gameObject, "Boss", 100);
+        Falls(Part<EnemyThatDisappearsByAttack02>("Zako02", 6), "Zako02", 10);
+        Falls(Part<EnemyThatDisappearsByAttack03>("Zako03", 9), "Zako03", 10);
+        Falls(Part<EnemyThatDisappearsByAttack04>("Zako04", 12), "Zako04", 10);
     }
 
     [Fact]
