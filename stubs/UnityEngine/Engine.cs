@@ -54,7 +54,9 @@ namespace UnityEngine
         public static string scene { get; private set; }
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
-        internal static readonly List<(GameObject obj, float at)> doomed = new List<(GameObject, float)>();
+        internal static readonly List<(GameObject obj, double at)> doomed = new List<(GameObject, double)>();
+        // Game time, kept in double so that waits do not slip a frame as it grows; Time.time reads it.
+        internal static double clock;
         internal static string next;
         private static readonly List<Routine> routines = new List<Routine>();
         private static HashSet<(GameObject, GameObject)> touching = new HashSet<(GameObject, GameObject)>();
@@ -64,7 +66,7 @@ namespace UnityEngine
         {
             public MonoBehaviour owner;
             public IEnumerator body;
-            public float resumeAt;
+            public double resumeAt;
             public int frame;
         }
 
@@ -88,7 +90,8 @@ namespace UnityEngine
         {
             frame++;
             Time.deltaTime = deltaTime;
-            Time.time += deltaTime;
+            clock += deltaTime;
+            Time.time = (float)clock;
             var scripts = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
             foreach (var script in scripts.Where(s => !s.started))
             {
@@ -98,12 +101,12 @@ namespace UnityEngine
             scripts.ForEach(s => s.Call("Update"));
             foreach (var routine in routines.ToList())
             {
-                if (routine.owner.gameObject.live && routine.frame < frame && Time.time >= routine.resumeAt) Step(routine);
+                if (routine.owner.gameObject.live && routine.frame < frame && clock >= routine.resumeAt) Step(routine);
             }
             Touch();
             foreach (var (obj, at) in doomed.ToList())
             {
-                if (Time.time >= at) Remove(obj);
+                if (clock >= at) Remove(obj);
             }
             doomed.RemoveAll(d => !d.obj.live);
             routines.RemoveAll(r => !r.owner.gameObject.live);
@@ -125,7 +128,7 @@ namespace UnityEngine
                 routines.Remove(routine);
                 return;
             }
-            routine.resumeAt = Time.time + (routine.body.Current is WaitForSeconds wait ? wait.seconds : 0.0f);
+            routine.resumeAt = clock + (routine.body.Current is WaitForSeconds wait ? wait.seconds : 0.0f);
             routine.frame = frame;
         }
 
