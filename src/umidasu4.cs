@@ -16,16 +16,16 @@ public class umidasu4 : MonoBehaviour
 
     IEnumerator Generate()
     {
-        // Two pairs 0.25 s apart, one bullet with +45 and one with -45 added to z.
+        // Two pairs 0.25 s apart, one bullet turned +45 and one -45 from the shooter's heading.
         for (int i = 0; i < 2; i++)
         {
             Instantiate(bulletPrefab, transform.position,
-            Quaternion.Euler(transform.rotation.x, transform.rotation.y,
-            transform.rotation.z + 45.0f));
+            Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y,
+            transform.eulerAngles.z + 45.0f));
 
             Instantiate(bulletPrefab, transform.position,
-            Quaternion.Euler(transform.rotation.x, transform.rotation.y,
-            transform.rotation.z - 45.0f));
+            Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y,
+            transform.eulerAngles.z - 45.0f));
 
             yield return new WaitForSeconds(0.25f);
         }

@@ -272,14 +272,16 @@ public class Jobs
     public void Umidasu3_and_umidasu4_fire_and_go()
     {
         Live<umidasu3>("Shooter3").zakodama3 = Prefab<zakotama1>("Three");
-        Live<umidasu4>("Shooter4").bulletPrefab = Prefab<zakotama1>("Four");
+        var shooter4 = Live<umidasu4>("Shooter4");
+        shooter4.bulletPrefab = Prefab<zakotama1>("Four");
+        shooter4.transform.Rotate(0, 0, 90);
         Run(0.1f);
         Ring(GameObject.FindGameObjectsWithTag("Three").ToList(), 7, 60);
         Assert.Equal(2, Count("Four"));
         Run(4.7f);
         var four = GameObject.FindGameObjectsWithTag("Four");
         Assert.Equal(4, four.Length);
-        for (int i = 0; i < 4; i++) Turned(four[i], i % 2 == 0 ? 45 : -45);
+        for (int i = 0; i < 4; i++) Turned(four[i], i % 2 == 0 ? 135 : 45);
         Assert.NotNull(GameObject.Find("Shooter4"));
         Run(0.3f);
         Assert.Null(GameObject.Find("Shooter4"));
