@@ -9,6 +9,8 @@ public class ZakoTekiGenerator : MonoBehaviour
     public GameObject Zako3;
     public GameObject Zako4;
     public GameObject Boss1;
+    // Set once Boss1, the last of the timeline, is placed; Clear waits for it.
+    public bool finished { get; private set; }
 
     // Start is called before the first frame update
     IEnumerator Start()
@@ -26,6 +28,7 @@ public class ZakoTekiGenerator : MonoBehaviour
         Instantiate(Zako3, new Vector3(4.0f, 5.0f, 0.0f), Quaternion.identity);
         yield return new WaitForSeconds(5);
         Instantiate(Boss1, new Vector3(0.0f, 5.0f, 0.0f), Quaternion.identity);
+        finished = true;
     }
 
     // Update is called once per frame

@@ -424,6 +424,21 @@ public class Jobs
         Object.Destroy(enemy);
         Run(0.05f);
         Assert.Equal("GameClear", Engine.scene);
+
+        Engine.Load("Test");
+        var stage = Live<ZakoTekiGenerator>();
+        stage.Zako1 = stage.Zako2 = stage.Zako3 = stage.Zako4 = stage.Boss1 = Engine.Prefab("Zako", "Enemy");
+        stage.gameObject.AddComponent<Clear>();
+        System.Console.SetOut(System.IO.TextWriter.Null);
+        for (int i = 0; i < 6; i++)
+        {
+            Assert.Equal("Test", Engine.scene);
+            Run(3);
+            foreach (var zako in GameObject.FindGameObjectsWithTag("Enemy")) Object.Destroy(zako);
+        }
+        Run(0.05f);
+        System.Console.SetOut(console);
+        Assert.Equal("GameClear", Engine.scene);
     }
 
     [Fact]

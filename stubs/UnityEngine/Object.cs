@@ -25,10 +25,21 @@ namespace UnityEngine
             return copy;
         }
 
+        // The first component of type T on a live object, or null.
+        public static T FindObjectOfType<T>() where T : Component
+        {
+            foreach (var obj in Engine.objects)
+            {
+                var component = obj.GetComponent<T>();
+                if (component != null) return component;
+            }
+            return null;
+        }
+
         // Removes obj, with its children, at the end of the frame that is t seconds away.
         public static void Destroy(GameObject obj, float t = 0.0f)
         {
-            Engine.doomed.Add((obj, Time.time + t));
+            Engine.doomed.Add((obj, Engine.clock + t));
         }
     }
 
